@@ -6,6 +6,8 @@ using System.Windows.Forms;
 namespace IxroVo
 {
     #region DataManaged
+    public delegate void DataHandler(Dictionary<string, Object> InData);
+
     public sealed class DataManaged : IDisposable
     {
         protected DataHandler OnListenerEvent;

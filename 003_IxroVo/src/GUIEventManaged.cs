@@ -5,6 +5,8 @@ using System.Windows.Forms;
 namespace IxroVo
 {
     #region GUIEventManaged
+    public delegate void GUIEventHandler(String EventName, Dictionary<string, Object> InData);
+
     /// <summary>
     /// Event wrapper the native side raises with an event name and a data dictionary.
     /// </summary>

@@ -98,6 +98,17 @@ public sealed class ExecRequestManaged : IDisposable
 }
 
     /// <summary>
+    /// Implemented by the GUI to run the operations the engine hands over.
+    /// </summary>
+    public interface IPMOperationExecutor
+    {
+        bool ExecOperation(OperationManaged Operation, bool bWait);
+        bool ExecSelfOperation(string OperationName, OperationMap InData, OperationMap OutData);
+        bool SetOperation(OperationManaged Operation, uint BindingID);
+        bool RemoveOperation(uint BindingID);
+    }
+
+    /// <summary>
     /// PMOperationExecutorManaged wrapper for managed cpp
     /// </summary>
 public sealed class PMOperationExecutorManaged : IDisposable

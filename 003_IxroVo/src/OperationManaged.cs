@@ -11,6 +11,11 @@ namespace IxroVo
     using OperationMap = System.Collections.Generic.Dictionary<string, object>;
     #endregion
 
+    #region Operation Callback Function Define(Delegate, input/output.)
+    public delegate void OnExecuteHandler(string OperationName, OperationMap InData, OperationMap OutData);
+    public delegate void OnReturnHandler(string OperationName, OperationMap InData);
+    #endregion
+
     /// <summary>
     /// Execute event listener wrapper for managed cpp
     /// </summary>

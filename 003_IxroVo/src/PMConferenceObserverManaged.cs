@@ -56,6 +56,8 @@ namespace IxroVo
     }
     #endregion
     #region ConferenceHostReturnCallManaged
+    public delegate void ConferenceHostReturnHandler(Dictionary<string, Object> InData, Dictionary<string, Object> OutData);
+
     /// <summary>
     /// Same pattern as the playback return wrapper: optional user data is added to InData under
     /// "UserData" before the handler runs.

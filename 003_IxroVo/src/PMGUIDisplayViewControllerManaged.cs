@@ -7,6 +7,15 @@ using System.Windows.Forms;
 namespace IxroVo
 {
     #region PMGUIDisplayViewControllerManaged
+    public interface IPMGUIDisplayViewController
+    {
+        bool ChangeDisplayMode(Int32 NewModeID);
+        bool ChangeAppearance(Int32 ViewID, Dictionary<string, Object> Info);
+        bool AcquireDisplayView(Int32 ViewID, ref Object ViewHandle);
+        void ReleaseDisplayView(Int32 ViewID);
+        Int32 GetDisplayMode();
+    }
+
     /// <summary>
     /// Thin pass-through to the GUI view controller; every call throws NullReferenceException if a
     /// null controller was given.

@@ -64,6 +64,8 @@ namespace IxroVo
     #endregion
 
     #region PBCReturnCallManaged
+    public delegate void PBCReturnHandler(Dictionary<string, Object> InData, Dictionary<string, Object> OutData);
+
     /// <summary>
     /// Carries one result handler plus optional caller state back from a peer command.
     /// </summary>

@@ -760,7 +760,7 @@ namespace IxroVo
     /// <summary>
     /// ExtendedDisplayController wrapper for managed cpp
     /// </summary>
-    public sealed class ExtendedDisplayControllerManaged : IDisposable
+    public sealed partial class ExtendedDisplayControllerManaged : IDisposable
     {
         #region Constructor Part
         /// <summary>
