@@ -189,6 +189,17 @@ namespace DraveRia.Tests
         }
 
         [Fact]
+        public void RecordVersion_IsComparedByMajorThenMinor()
+        {
+            var record = new BelongingsRecordManaged { m_MajorVersion = 1, m_MinorVersion = 4 };
+            Assert.True(record.IsVersionGreaterThan_EqualTo(1, 0));
+            Assert.True(record.IsVersionGreaterThan_EqualTo(1, 4));
+            Assert.False(record.IsVersionGreaterThan_EqualTo(1, 5));
+            Assert.True(record.IsVersionGreaterThan_EqualTo(0, 9));
+            Assert.False(record.IsVersionGreaterThan_EqualTo(2, 0));
+        }
+
+        [Fact]
         public void NativeLifetimes_AreReleasedOnDispose_AndASecondDisposeIsHarmless()
         {
             int before = NativeMethods.LiveBlocks;
