@@ -12,7 +12,6 @@ using System.Windows.Media;
 using Microsoft.Win32;
 using WinForms = System.Windows.Forms;
 using IxroVo;
-using INIFileLib;
 using NSSModel;
 
 namespace DraveRia

@@ -438,6 +438,7 @@ namespace DraveRia
                 return;
             switch (m_FeatureState)
             {
+                case (int)FeatureState.kNSSServer_FeatureState_None:
                 case (int)FeatureState.kNSSServer_FeatureState_Init:
                     SetupStateNone();
                     break;

@@ -427,7 +427,37 @@ namespace DraveRia
         public abstract void Engage();
         public abstract void TakeRest();
     }
-    class PanelFormSceneController 
+    /// <summary>
+    /// Scene controller of PanelForm; ChangeScene acts only while engaged.
+    /// </summary>
+    class PanelFormSceneController : PanelSceneController
     {
+        bool m_bEngaged;
+
+        public override void ChangeScene(int m_FeatureState)
+        {
+            if (!m_bEngaged)
+                return;
+            string image = m_FeatureState == (int)NSSModel.FeatureState.kNSSServer_FeatureState_Running ? "Pause.png" : "Play.png";
+            m_PanelForm.imPlay.Source = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(System.AppDomain.CurrentDomain.BaseDirectory + "\\UI\\Default\\Playback\\" + image, System.UriKind.Absolute));
+            // The press scene turns imPlay off until the state has changed.
+            m_PanelForm.imPlay.IsEnabled = true;
+            if (!m_PanelForm.isAllowConfCtrl)
+                imConference_Disable_Scene();
+            if (!AppSetting.GetDefaultSetting().AllowDocShareControl)
+                imDocShare_Disable_Scene();
+            if (!m_PanelForm.isAllowAirView)
+                imAirView_Disable_Scene();
+        }
+
+        public override void Engage()
+        {
+            m_bEngaged = true;
+        }
+
+        public override void TakeRest()
+        {
+            m_bEngaged = false;
+        }
     }
 }
