@@ -140,7 +140,7 @@ namespace DraveRia
             //attach mouse event handlers
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.mouse_Click);
             // A double click also raises MouseDown and MouseUp first, so SetClickAction runs and
-            // RectangleDrawn is already true before mouse_DClick is reached.
+            // mouse_Up has set RectangleDrawn before mouse_DClick is reached.
             this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mouse_DClick);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.mouse_Up);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.mouse_Move);
@@ -210,9 +210,11 @@ namespace DraveRia
         //if mouse is released, stop drawing rectangle
         private void mouse_Up(object sender, MouseEventArgs e)
         {
-            // Any release, even one without a drag, marks a rectangle as drawn. After that,
+            // A release marks a rectangle as drawn only once one with an area has been drawn, so a
+            // right click or a click without a drag leaves free drawing open. After that,
             // mouse_Move stops free drawing and only drags or resizes.
-            this.RectangleDrawn = true; //a rectangle has been drawn
+            if ((this.CurrentBottomRight.X > this.CurrentTopLeft.X) && (this.CurrentBottomRight.Y > this.CurrentTopLeft.Y))
+                this.RectangleDrawn = true; //a rectangle has been drawn
             this.LeftButtonDown = false;
             this.CurrentAction = ClickAction.NoClick;
         }
@@ -221,7 +223,7 @@ namespace DraveRia
         //call drawing function
         private void mouse_Move(object sender, MouseEventArgs e)
         {
-            // Free drawing happens only for the first gesture. After the first release, presses
+            // Free drawing happens only until a rectangle is drawn. After that release, presses
             // change an existing rectangle instead of starting a new one.
             if ((this.LeftButtonDown == true) && (this.RectangleDrawn == false))
             {
@@ -609,21 +611,21 @@ namespace DraveRia
                 this.CurrentBottomRight.X = this.CurrentTopLeft.X + this.RectangleWidth;
             }
 
-            // Unlike the X test, this one does not subtract Location.Y, so the top clamp assumes
-            // the form's top sits at screen 0.
-            if (((MousePosition.Y - DragClickRelative.Y) > 0) && ((MousePosition.Y - DragClickRelative.Y) + this.RectangleHeight < Location.Y + this.Height))
+            // The Y position is clamped the same way: top edge at Location.Y, bottom edge at
+            // Location.Y plus Height.
+            if (((MousePosition.Y - Location.Y) - DragClickRelative.Y > 0) && ((MousePosition.Y - DragClickRelative.Y) + this.RectangleHeight < Location.Y + this.Height))
             {
                 this.CurrentTopLeft.Y = MousePosition.Y - DragClickRelative.Y;
                 this.CurrentBottomRight.Y = this.CurrentTopLeft.Y + this.RectangleHeight;
             }
-            else if ((MousePosition.Y - DragClickRelative.Y) > 0)
+            else if ((MousePosition.Y - Location.Y) - DragClickRelative.Y > 0)
             {
                 this.CurrentTopLeft.Y = Location.Y + this.Height - this.RectangleHeight;
                 this.CurrentBottomRight.Y = this.CurrentTopLeft.Y + this.RectangleHeight;
             }
             else
             {
-                this.CurrentTopLeft.Y = 0;
+                this.CurrentTopLeft.Y = Location.Y;
                 this.CurrentBottomRight.Y = this.CurrentTopLeft.Y + this.RectangleHeight;
             }
             
@@ -680,6 +682,12 @@ namespace DraveRia
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                g.Dispose();
+                MyPen.Dispose();
+                EraserPen.Dispose();
             }
             base.Dispose(disposing);
         }

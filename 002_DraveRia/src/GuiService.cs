@@ -35,10 +35,10 @@ namespace DraveRia
                 {
                     try
                     {
-                        RegistryKey key2 = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Nls\Language");
                         // If the value is missing, this throws, the exception is caught, and the
                         // fallback code is kept.
-                        this.sLanguageCode = key2.GetValue("Default").ToString();
+                        using (RegistryKey key2 = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Nls\Language"))
+                            this.sLanguageCode = key2.GetValue("Default").ToString();
                     }
                     catch (System.Exception exception) { Console.WriteLine("Load language error: " + exception.Message); }
                 }
@@ -53,8 +53,8 @@ namespace DraveRia
 
                 try
                 {
-                    RegistryKey key3 = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Nls\Language");
-                    this.sLanguageCode = key3.GetValue("Default").ToString();
+                    using (RegistryKey key3 = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Nls\Language"))
+                        this.sLanguageCode = key3.GetValue("Default").ToString();
                 }
                 catch (System.Exception exception) { Console.WriteLine("Load language error: " + exception.Message); }
             }
@@ -66,14 +66,14 @@ namespace DraveRia
             {
                 this.sLanguageCode = "0409";
             }
-            // This is a static field and the suffix is appended to it. Constructing a second
-            // GuiService in the same process would add a second name, giving a path like
-            // "Language\EnglishFrench.lng".
-            GuiService.LanguageIniPath = GuiService.LanguageIniPath + this.sLanguageName + ".lng";
+            // This is a static field; it is set from the folder each time, so a second GuiService
+            // in the same process points at its own file.
+            GuiService.LanguageIniPath = Application.StartupPath + @"\Language\" + this.sLanguageName + ".lng";
             if (key != null)
             {
                 // Saves the chosen code so later starts take the per-user branch above.
                 key.SetValue("Language", this.sLanguageCode);
+                key.Close();
             }
             g_GuiService = this;
         }

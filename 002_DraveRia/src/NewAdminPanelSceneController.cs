@@ -307,7 +307,8 @@ namespace DraveRia
 
         public void imSetup_MouseLeave_Scene()
         {
-            if (m_AdminControlPanel.imSetup.IsEnabled)
+            // As on enter, the pressed setup image is kept while the settings view is open.
+            if (m_AdminControlPanel.imSetup.IsEnabled && !m_AdminControlPanel.settingState)
             {
                 ImageSource imageSourceSetup = new BitmapImage(
                     new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Buttons\\setup.png",

@@ -10,7 +10,8 @@ namespace DraveRia.Tests
         static readonly string LanguageFolder = Path.Combine(Application.StartupPath, "Language");
 
         /// <summary>
-        /// Sets the saved language and makes the service as the program does.
+        /// Sets the saved language and makes the service again, as the program does, in the same
+        /// process.
         /// </summary>
         static GuiService MakeService(string languageCode)
         {
@@ -18,7 +19,7 @@ namespace DraveRia.Tests
             RegistryKey key = Registry.CurrentUser.CreateSubKey(setting.RegistryKey);
             key.SetValue("Language", languageCode);
             key.Close();
-            GuiService.LanguageIniPath = Application.StartupPath + @"\Language\";
+            GuiService.ReleaseDefaultGuiService();
             return new GuiService();
         }
 
