@@ -28,9 +28,9 @@ namespace IxroVo
         }
 
 
-        protected unsafe void Dispose(bool A_0)
+        protected unsafe void Dispose(bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
                 return;
             }

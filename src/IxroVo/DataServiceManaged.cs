@@ -33,7 +33,7 @@ namespace IxroVo
                 h(InData);
         }
 
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
         }
 
@@ -85,9 +85,9 @@ namespace IxroVo
             }
             this.m_DataListnerMap = map;
         }
-        protected unsafe void Dispose(bool A_0)
+        protected unsafe void Dispose(bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
                 return;
             }

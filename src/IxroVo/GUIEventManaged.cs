@@ -33,7 +33,7 @@ namespace IxroVo
                 h(EventName, InData);
         }
 
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
         }
 

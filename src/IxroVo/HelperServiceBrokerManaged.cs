@@ -21,9 +21,9 @@ namespace IxroVo
             m_pHelperServiceBrokerWin_Export = NativeMethods.GetHelperServiceBroker_Export();
         }
 
-        protected unsafe void Dispose(bool A_0)
+        protected unsafe void Dispose(bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
                 return;
             }

@@ -44,7 +44,7 @@ namespace IxroVo
             return m_ObsWinHandle;
         }
 
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
         }
 
@@ -96,7 +96,7 @@ namespace IxroVo
             }
         }
 
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
         }
 
@@ -145,9 +145,9 @@ namespace IxroVo
             m_pConferenceHost_Export = NativeMethods.GetConferenceHostWin_Export();
         }
 
-        protected unsafe void Dispose(bool A_0)
+        protected unsafe void Dispose(bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
                 return;
             }
@@ -176,7 +176,7 @@ namespace IxroVo
         {
             this.m_pPMLiveDomainWin_Export = pExport;
         }
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
         }
 

@@ -27,9 +27,9 @@ namespace IxroVo
             return true;
         }
 
-        protected unsafe virtual void Dispose(bool A_0)
+        protected unsafe virtual void Dispose(bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
                 return;
             }

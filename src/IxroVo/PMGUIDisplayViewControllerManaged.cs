@@ -60,7 +60,7 @@ namespace IxroVo
         /// <summary>
         /// Nothing to release, because the controller belongs to the caller.
         /// </summary>
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
         }
 
@@ -89,9 +89,9 @@ namespace IxroVo
             m_pDisplayViewManager_Export = NativeMethods.GetDisplayViewManagerWin_Export();
         }
 
-        protected unsafe void Dispose(bool A_0)
+        protected unsafe void Dispose(bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
                 return;
             }

@@ -27,7 +27,7 @@ namespace IxroVo
             return m_GUIDelegate.OnNewJob(JobName, Job);
         }
 
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
         }
 
@@ -70,11 +70,11 @@ namespace IxroVo
         /// exceptions that .NET 4 would otherwise not deliver to managed handlers.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected unsafe void Dispose(bool A_0)
+        protected unsafe void Dispose(bool disposing)
         {
             // Both branches call Dealloc, so native resources are released whether or not disposal
             // is explicit.
-            if (!A_0)
+            if (!disposing)
             {
                 Dealloc();
                 return;

@@ -51,7 +51,7 @@ namespace IxroVo
         {
             m_GUIDelegate.OnPBCStatusChanged(FeatuureHandle, State, Info);
         }
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
         }
 
@@ -104,7 +104,7 @@ namespace IxroVo
             }
         }
 
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
         }
 
@@ -149,11 +149,11 @@ namespace IxroVo
         /// be handled.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected unsafe void Dispose(bool A_0)
+        protected unsafe void Dispose(bool disposing)
         {
             // Dealloc runs on both paths, so the delegate wrapper and the export are released
             // regardless of the disposing flag.
-            if (!A_0)
+            if (!disposing)
             {
                 Dealloc();
                 return;
