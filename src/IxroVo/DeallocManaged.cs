@@ -34,7 +34,7 @@ namespace IxroVo
         {
             if (m_pPMPlayer != null)
             {
-                Module1.ReleasePMPlayerWin_Export(m_pPMPlayer);
+                NativeMethods.ReleasePMPlayerWin_Export(m_pPMPlayer);
                 m_pPMPlayer = null;
             }
         }
@@ -44,7 +44,7 @@ namespace IxroVo
         /// </summary>
         public unsafe PMPBCManaged CreatePlaybackController()
         {
-            return new PMPBCManaged(Module1.CreatePBCWin_Export(m_pPMPlayer));
+            return new PMPBCManaged(NativeMethods.CreatePBCWin_Export(m_pPMPlayer));
         }
 
         public unsafe PMPlayerError Login(BelongingsRecordManaged Record)

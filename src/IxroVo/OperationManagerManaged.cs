@@ -24,7 +24,7 @@ namespace IxroVo
         public unsafe OperationManagerManaged()
         {
             // The pointer comes from a Get-style export and is not owned here.
-            this.m_pOperationManager_Export = Module1.GetOperationManagerWin_Export();
+            this.m_pOperationManager_Export = NativeMethods.GetOperationManagerWin_Export();
         }
 
         /// <summary>

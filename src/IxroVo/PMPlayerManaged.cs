@@ -664,7 +664,7 @@ namespace IxroVo
             // The native player object is created here and its pointer is held for the life of
             // this wrapper. Every constructed instance owns its own native player, so callers
             // should dispose each one rather than share one pointer between wrappers.
-            this.m_pPMPlayer = Module1.CreatePMPlayerWin_Export();
+            this.m_pPMPlayer = NativeMethods.CreatePMPlayerWin_Export();
         }
 
         /// <summary>
@@ -772,7 +772,7 @@ namespace IxroVo
         {
             // The pointer comes from a Get-style export rather than a Create call. This wrapper
             // only clears its own reference and never frees the native object.
-            this.m_pExtendedDisplayControllerWin_Export = Module1.GetExtendedDisplayController_Export();
+            this.m_pExtendedDisplayControllerWin_Export = NativeMethods.GetExtendedDisplayController_Export();
         }
 
         /// <summary>
@@ -935,7 +935,7 @@ public sealed class NotificationManagerManaged : IDisposable
     public unsafe NotificationManagerManaged()
     {
         // The pointer comes from a Get-style export and is not owned, so nothing here frees it.
-        this.m_pNotificationManager_Export = Module1.GetNotificationManagerWin_Export();
+        this.m_pNotificationManager_Export = NativeMethods.GetNotificationManagerWin_Export();
     }
 
     /// <summary>

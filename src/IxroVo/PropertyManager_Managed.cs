@@ -111,7 +111,7 @@ namespace IxroVo
         public unsafe PropertyManagerManaged()
         {
             // The pointer comes from a Get-style export and this wrapper does not free it.
-            this.m_pPropertyManager_Export = Module1.GetPropertyManagerWin_Export();
+            this.m_pPropertyManager_Export = NativeMethods.GetPropertyManagerWin_Export();
         }
 
         /// <summary>

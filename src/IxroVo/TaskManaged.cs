@@ -124,7 +124,7 @@ public sealed class PMTaskObserverManaged : IDisposable
     public unsafe PMTaskObserverManaged()
     {
         // The observer pointer comes from a Get-style export. This wrapper does not free it.
-        this.m_pTaskObserver_Export = Module1.GetTaskObserverWin_Export();
+        this.m_pTaskObserver_Export = NativeMethods.GetTaskObserverWin_Export();
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ namespace IxroVo
             get { lock (s_Lock) return s_Blocks.Count; }
         }
 
-        internal static void* Alloc(uint size)
+        static void* Alloc(uint size)
         {
             IntPtr p = Marshal.AllocHGlobal((int)Math.Max(size, 1u));
             for (int i = 0; i < size; i++)
@@ -31,7 +31,7 @@ namespace IxroVo
             return (void*)p;
         }
 
-        internal static void Free(void* p)
+        static void Free(void* p)
         {
             lock (s_Lock)
             {
@@ -41,7 +41,7 @@ namespace IxroVo
             Marshal.FreeHGlobal((IntPtr)p);
         }
 
-        internal static T* Lasting<T>() where T : unmanaged
+        static T* Lasting<T>() where T : unmanaged
         {
             lock (s_Lock)
             {
@@ -105,26 +105,23 @@ namespace IxroVo
 
         public static void ReleasePBCWin_Export(PMPBCWin_Export* p) { Free(p); }
         public static void ReleaseOperation_Export(PMOperationWin_Export* p) { Free(p); }
-    }
 
-    public static unsafe class Module1
-    {
-        public static OperationManagerWin_Export* GetOperationManagerWin_Export() { return NativeMethods.Lasting<OperationManagerWin_Export>(); }
-        public static PropertyManagerWin_Export* GetPropertyManagerWin_Export() { return NativeMethods.Lasting<PropertyManagerWin_Export>(); }
-        public static PMTaskObserverWin_Export* GetTaskObserverWin_Export() { return NativeMethods.Lasting<PMTaskObserverWin_Export>(); }
-        public static NotificationManagerWin_Export* GetNotificationManagerWin_Export() { return NativeMethods.Lasting<NotificationManagerWin_Export>(); }
-        public static ExtendedDisplayControllerWin_Export* GetExtendedDisplayController_Export() { return NativeMethods.Lasting<ExtendedDisplayControllerWin_Export>(); }
+        public static OperationManagerWin_Export* GetOperationManagerWin_Export() { return Lasting<OperationManagerWin_Export>(); }
+        public static PropertyManagerWin_Export* GetPropertyManagerWin_Export() { return Lasting<PropertyManagerWin_Export>(); }
+        public static PMTaskObserverWin_Export* GetTaskObserverWin_Export() { return Lasting<PMTaskObserverWin_Export>(); }
+        public static NotificationManagerWin_Export* GetNotificationManagerWin_Export() { return Lasting<NotificationManagerWin_Export>(); }
+        public static ExtendedDisplayControllerWin_Export* GetExtendedDisplayController_Export() { return Lasting<ExtendedDisplayControllerWin_Export>(); }
 
         public static PMPlayerWin_Export* CreatePMPlayerWin_Export()
         {
-            return (PMPlayerWin_Export*)NativeMethods.Alloc((uint)sizeof(PMPlayerWin_Export));
+            return (PMPlayerWin_Export*)Alloc((uint)sizeof(PMPlayerWin_Export));
         }
 
-        public static void ReleasePMPlayerWin_Export(PMPlayerWin_Export* p) { NativeMethods.Free(p); }
+        public static void ReleasePMPlayerWin_Export(PMPlayerWin_Export* p) { Free(p); }
 
         public static PMPBCWin_Export* CreatePBCWin_Export(PMPlayerWin_Export* player)
         {
-            return (PMPBCWin_Export*)NativeMethods.Alloc((uint)sizeof(PMPBCWin_Export));
+            return (PMPBCWin_Export*)Alloc((uint)sizeof(PMPBCWin_Export));
         }
     }
 }
