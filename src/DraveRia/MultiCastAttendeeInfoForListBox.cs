@@ -39,9 +39,9 @@ namespace DraveRia
 
         public void imLogout_Click()
         {
-            // Logout is skipped when FeatureStatus is 1; a null record does nothing.
+            // Logout is skipped while the feature is preparing; a null record does nothing.
             if((NSSServerRecord != null)
-                && (NSSServerRecord.m_Server.FeatureStatus != 1))
+                && (NSSServerRecord.m_Server.FeatureStatus != (int)FeatureState.kNSSServer_FeatureState_Preparing))
             {
                 NSSServerRecord.m_Server.Logout();
             }
@@ -93,20 +93,20 @@ namespace DraveRia
 
         public void imPlay_Click()
         {
-            // Play acts as a toggle driven by FeatureStatus: 5 starts, 2 suspends, 3 resumes, and
-            // any other status does nothing. NSSServerRecord is not null-checked here, unlike the
+            // Play acts as a toggle driven by FeatureStatus: None starts, Running suspends, Suspend
+            // resumes, and any other status does nothing. NSSServerRecord is not null-checked here, unlike the
             // login and logout handlers.
-            if( NSSServerRecord.m_Server.FeatureStatus == 5 )
+            if( NSSServerRecord.m_Server.FeatureStatus == (int)FeatureState.kNSSServer_FeatureState_None )
             {
                 //Start Feature
                 StartMirror(NSSServerRecord.m_Server, NSSServerRecord.m_Feature);
             }
-            else if( NSSServerRecord.m_Server.FeatureStatus == 2 )
+            else if( NSSServerRecord.m_Server.FeatureStatus == (int)FeatureState.kNSSServer_FeatureState_Running )
             {
                 //Suspend Feature
                 SuspendMirror(NSSServerRecord.m_Server, NSSServerRecord.m_Feature);
             }
-            else if( NSSServerRecord.m_Server.FeatureStatus == 3 )
+            else if( NSSServerRecord.m_Server.FeatureStatus == (int)FeatureState.kNSSServer_FeatureState_Suspend )
             {
                 //Resume Feature
                 ResumeMirror(NSSServerRecord.m_Server, NSSServerRecord.m_Feature);
@@ -117,10 +117,10 @@ namespace DraveRia
 
         public void imStop_Click()
         {
-            // Stop applies only in states 2 and 3, the same states that play can suspend or
+            // Stop applies only while Running or Suspend, the same states that play can suspend or
             // resume.
-            if((NSSServerRecord.m_Server.FeatureStatus == 2)
-                || (NSSServerRecord.m_Server.FeatureStatus == 3))
+            if((NSSServerRecord.m_Server.FeatureStatus == (int)FeatureState.kNSSServer_FeatureState_Running)
+                || (NSSServerRecord.m_Server.FeatureStatus == (int)FeatureState.kNSSServer_FeatureState_Suspend))
             {
                 StopMirror(NSSServerRecord.m_Server, NSSServerRecord.m_Feature);
             }
