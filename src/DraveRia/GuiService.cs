@@ -96,12 +96,12 @@ namespace DraveRia
         {
             if (File.Exists(GuiService.LanguageIniPath))
             {
-                string path = Convert.ToString(new GetIniFile(GuiService.LanguageIniPath).GetStrValue(Session, Key, string.Empty));
-                if (path == string.Empty)
+                string value = Convert.ToString(new GetIniFile(GuiService.LanguageIniPath).GetStrValue(Session, Key, string.Empty));
+                if (value == string.Empty)
                 {
-                    path = DefaultString;
+                    value = DefaultString;
                 }
-                return path;
+                return value;
             }
             return DefaultString;
         }
@@ -138,18 +138,18 @@ namespace DraveRia
         public string GetLanuageCode(string sLanguageName)
         {
             GetIniFile file = new GetIniFile(Application.StartupPath + @"\Language\Lang.ini");
-            string name = "0409";
+            string code = "0409";
             NameValueCollection section = new NameValueCollection();
             file.GetAllValue("Language", ref section);
             foreach (string keyName in section)
             {
                 if (keyName == sLanguageName)
                 {
-                    name = section[keyName];
+                    code = section[keyName];
                     break;
                 }
             }
-            return name;
+            return code;
         }
 
         public NameValueCollection GetSection(string SectionName)

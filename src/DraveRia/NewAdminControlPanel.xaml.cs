@@ -27,7 +27,7 @@ namespace DraveRia
         public bool settingState;
         public bool CancelSettings;
         public bool isAllowSetResolution;
-        public bool m_Moderatorator;
+        public bool m_Moderator;
         public double Background_Width = 800;
         public double Background_Height = 450;
         public double Background_Small_Width = 321;

@@ -22,7 +22,7 @@ namespace DraveRia
             this.m_CurrentFeatureState = status;
         }
 
-        public abstract void ChangeScene(int m_FeatureState);
+        public abstract void ChangeScene(int featureState);
 
         public abstract void Engage();
         public abstract void TakeRest();
@@ -98,19 +98,19 @@ namespace DraveRia
             // state the play image is shown.
             if (!(m_AdminControlPanel.m_CurrentFeatureState == FeatureState.kNSSServer_FeatureState_Running))
             {
-                ImageSource imageSourceMin = new BitmapImage(
+                ImageSource imageSourcePlay = new BitmapImage(
                     new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Playback\\Play_O.png",
                     AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
-                m_AdminControlPanel.imPlay.Source = imageSourceMin;
+                m_AdminControlPanel.imPlay.Source = imageSourcePlay;
             }
             else
             {
-                ImageSource imageSourceMin = new BitmapImage(
+                ImageSource imageSourcePlay = new BitmapImage(
                     new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Playback\\Pause_O.png",
                     AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
-                m_AdminControlPanel.imPlay.Source = imageSourceMin;
+                m_AdminControlPanel.imPlay.Source = imageSourcePlay;
             }
         }
 
@@ -122,23 +122,23 @@ namespace DraveRia
                 return;
             if (!(m_AdminControlPanel.m_CurrentFeatureState == FeatureState.kNSSServer_FeatureState_Running))
             {
-                ImageSource imageSourceMin = new BitmapImage(
+                ImageSource imageSourcePlay = new BitmapImage(
                     new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Playback\\Play.png",
                     AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
-                m_AdminControlPanel.imPlay.Source = imageSourceMin;
+                m_AdminControlPanel.imPlay.Source = imageSourcePlay;
             }
             else
             {
-                ImageSource imageSourceMin = new BitmapImage(
+                ImageSource imageSourcePlay = new BitmapImage(
                      new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Playback\\Pause.png",
                      AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
-                m_AdminControlPanel.imPlay.Source = imageSourceMin;
+                m_AdminControlPanel.imPlay.Source = imageSourcePlay;
             }
         }
 
-        public void imPlay_MouseLeftButtonDown_Scene(FeatureState m_FeatureState)
+        public void imPlay_MouseLeftButtonDown_Scene(FeatureState featureState)
         {
             // With no feature active, clicking play has no effect.
             if (m_AdminControlPanel.m_CurrentFeatureState == FeatureState.kNSSServer_FeatureState_None)
@@ -146,11 +146,11 @@ namespace DraveRia
 
             if (m_AdminControlPanel.m_CurrentFeatureState == FeatureState.kNSSServer_FeatureState_Running)
             {
-                ImageSource imageSourceMin = new BitmapImage(
+                ImageSource imageSourcePlay = new BitmapImage(
                      new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Playback\\Pause_P.png",
                      AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
-                m_AdminControlPanel.imPlay.Source = imageSourceMin;
+                m_AdminControlPanel.imPlay.Source = imageSourcePlay;
                 // The button is disabled until the next state change turns it back on, which
                 // blocks repeated clicks while the command is in flight; DoEvents makes the
                 // pressed image appear right away.
@@ -159,11 +159,11 @@ namespace DraveRia
             }
             else if (m_AdminControlPanel.m_CurrentFeatureState == FeatureState.kNSSServer_FeatureState_Suspend)
             {
-                ImageSource imageSourceMin = new BitmapImage(
+                ImageSource imageSourcePlay = new BitmapImage(
                      new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Playback\\Play_P.png",
                      AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
-                m_AdminControlPanel.imPlay.Source = imageSourceMin;
+                m_AdminControlPanel.imPlay.Source = imageSourcePlay;
                 m_AdminControlPanel.imPlay.IsEnabled = false;
                 System.Windows.Forms.Application.DoEvents();
             }
@@ -189,22 +189,22 @@ namespace DraveRia
 
         public void imSecondScreen_MouseLeftButtonDown_Scene()
         {
-            ImageSource imageSourceMirror = new BitmapImage(
+            ImageSource imageSourceSecondScreen = new BitmapImage(
                 new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Buttons\\SecondScreen_O.png",
                 AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
-            m_AdminControlPanel.imSecondScreen.Source = imageSourceMirror;
+            m_AdminControlPanel.imSecondScreen.Source = imageSourceSecondScreen;
 
             System.Windows.Forms.Application.DoEvents();
         }
 
         public void imZoomInScreen_MouseEnter_Scene()
         {
-            ImageSource imageSourceMirror = new BitmapImage(
+            ImageSource imageSourceZoomInScreen = new BitmapImage(
                 new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Buttons\\ZoomInScreen.png",
                 AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
-            m_AdminControlPanel.imZoomInScreen.Source = imageSourceMirror;
+            m_AdminControlPanel.imZoomInScreen.Source = imageSourceZoomInScreen;
         }
 
         public void imZoomInScreen_MouseLeave_Scene()
@@ -420,7 +420,7 @@ namespace DraveRia
             this.m_Setting.ResolutionTypeChanged += new AppSetting.ResolutionTypeChangedEventHandler(this.m_Setting_ResolutionTypeChanged);
         }
 
-        public override void ChangeScene(int m_FeatureState)
+        public override void ChangeScene(int featureState)
         {
             // On the first change after Engage the panel is reset to the none scene before the
             // requested state is applied.
@@ -435,9 +435,9 @@ namespace DraveRia
             }
             // A state equal to the current one is skipped, so the images are not rebuilt and the
             // layout is not rolled again.
-            if ((int)m_CurrentFeatureState == m_FeatureState)
+            if ((int)m_CurrentFeatureState == featureState)
                 return;
-            switch (m_FeatureState)
+            switch (featureState)
             {
                 case (int)FeatureState.kNSSServer_FeatureState_None:
                 case (int)FeatureState.kNSSServer_FeatureState_Init:
@@ -539,7 +539,7 @@ namespace DraveRia
 
             // Both branches enable stop with the disconnect image; only play differs by role and
             // is disabled for moderators.
-            if (m_AdminControlPanel.m_Moderatorator)
+            if (m_AdminControlPanel.m_Moderator)
             {
                 m_AdminControlPanel.imStop.IsEnabled = true;
                 imageSourceStop = new BitmapImage(
@@ -557,7 +557,7 @@ namespace DraveRia
             m_AdminControlPanel.imStop.Source = imageSourceStop;
             m_AdminControlPanel.imPlay.IsEnabled = true;
 
-            if (!m_AdminControlPanel.m_Moderatorator)
+            if (!m_AdminControlPanel.m_Moderator)
                 m_AdminControlPanel.imPlay.IsEnabled = true;
             else
                 m_AdminControlPanel.imPlay.IsEnabled = false;
@@ -604,10 +604,10 @@ namespace DraveRia
             if (m_CurrentFeatureState == FeatureState.kNSSServer_FeatureState_Suspend)
             {
                 m_AdminControlPanel.imPlay.ToolTip = "Pause";
-                ImageSource imageSourceMin = new BitmapImage(
+                ImageSource imageSourcePlay = new BitmapImage(
                        new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Playback\\Pause.png",
                        AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
-                m_AdminControlPanel.imPlay.Source = imageSourceMin;
+                m_AdminControlPanel.imPlay.Source = imageSourcePlay;
                 m_AdminControlPanel.imPlay.IsEnabled = true;
                 m_CurrentFeatureState = FeatureState.kNSSServer_FeatureState_Running;
                 
@@ -617,7 +617,7 @@ namespace DraveRia
                 m_AdminControlPanel.imPlay.IsEnabled = true;
                 m_AdminControlPanel.imStop.IsEnabled = true;
 
-                if (!m_AdminControlPanel.m_Moderatorator)
+                if (!m_AdminControlPanel.m_Moderator)
                     m_AdminControlPanel.imPlay.IsEnabled = true;
                 else
                     m_AdminControlPanel.imPlay.IsEnabled = false;
@@ -654,12 +654,12 @@ namespace DraveRia
         {
             GetIniFile iniFunctions = new GetIniFile(InitWindow.UiFolder + "\\Functions.ini");
             m_AdminControlPanel.imPlay.ToolTip = GuiService.GetDefaultGuiService().GetLanuageString(iniFunctions.GetStrValue("AdminControlPanel", "IMAGE_PLAY", "PLAY"), "AdminControlPanel", "Play");
-            ImageSource imageSourceMin = new BitmapImage(
+            ImageSource imageSourcePlay = new BitmapImage(
                        new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Playback\\Play_O.png",
                        AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
 
-            m_AdminControlPanel.imPlay.Source = imageSourceMin;
+            m_AdminControlPanel.imPlay.Source = imageSourcePlay;
             m_AdminControlPanel.imPlay.IsEnabled = true;
             m_CurrentFeatureState = FeatureState.kNSSServer_FeatureState_Suspend;
         }
@@ -668,12 +668,12 @@ namespace DraveRia
         {
             GetIniFile iniFunctions = new GetIniFile(InitWindow.UiFolder + "\\Functions.ini");
 
-            ImageSource imageSourceMin = new BitmapImage(
+            ImageSource imageSourcePlay = new BitmapImage(
                        new Uri(string.Format("{0}\\UI\\Default\\AdminPanel\\Playback\\Play.png",
                        AppDomain.CurrentDomain.BaseDirectory), UriKind.Absolute));
 
 
-            m_AdminControlPanel.imPlay.Source = imageSourceMin;
+            m_AdminControlPanel.imPlay.Source = imageSourcePlay;
            
 
             m_AdminControlPanel.imPlay.ToolTip = GuiService.GetDefaultGuiService().GetLanuageString(iniFunctions.GetStrValue("AdminControlPanel", "IMAGE_PLAY", "PLAY"), "AdminControlPanel", "Play");

@@ -65,10 +65,10 @@ namespace DraveRia
         /// m_PanelForm.m_Server.FeatureStatus as the hover handlers do, so the caller chooses which
         /// state the pressed icon reflects.
         /// </summary>
-        public void imPlay_MouseLeftButtonDown_Scene(NSSModel.FeatureState m_FeatureState)
+        public void imPlay_MouseLeftButtonDown_Scene(NSSModel.FeatureState featureState)
         {
             // With no feature state the button is left as it is and stays enabled.
-            if (m_FeatureState == NSSModel.FeatureState.kNSSServer_FeatureState_None)
+            if (featureState == NSSModel.FeatureState.kNSSServer_FeatureState_None)
             {
                 return;
             }
@@ -78,7 +78,7 @@ namespace DraveRia
             // The pressed image shows the action a click performs: while Running it is the pause
             // icon, while Suspend it is the play icon. Any other state than None, Running or
             // Suspend leaves the image and IsEnabled unchanged.
-            if (m_FeatureState == NSSModel.FeatureState.kNSSServer_FeatureState_Running)
+            if (featureState == NSSModel.FeatureState.kNSSServer_FeatureState_Running)
             {
                 image = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(System.AppDomain.CurrentDomain.BaseDirectory + "\\UI\\Default\\Playback\\Pause_P.png", System.UriKind.Absolute));
                 m_PanelForm.imPlay.Source = image;
@@ -88,7 +88,7 @@ namespace DraveRia
                 // IsEnabled back on.
                 System.Windows.Forms.Application.DoEvents();
             }
-            else if (m_FeatureState == NSSModel.FeatureState.kNSSServer_FeatureState_Suspend)
+            else if (featureState == NSSModel.FeatureState.kNSSServer_FeatureState_Suspend)
             {
                 image = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(System.AppDomain.CurrentDomain.BaseDirectory + "\\UI\\Default\\Playback\\Play_P.png", System.UriKind.Absolute));
                 m_PanelForm.imPlay.Source = image;
@@ -423,7 +423,7 @@ namespace DraveRia
         /// The int parameter carries a feature-state value; derived controllers define how the
         /// scene follows it.
         /// </summary>
-        public abstract void ChangeScene(int m_FeatureState);
+        public abstract void ChangeScene(int featureState);
         public abstract void Engage();
         public abstract void TakeRest();
     }
@@ -434,11 +434,11 @@ namespace DraveRia
     {
         bool m_bEngaged;
 
-        public override void ChangeScene(int m_FeatureState)
+        public override void ChangeScene(int featureState)
         {
             if (!m_bEngaged)
                 return;
-            string image = m_FeatureState == (int)NSSModel.FeatureState.kNSSServer_FeatureState_Running ? "Pause.png" : "Play.png";
+            string image = featureState == (int)NSSModel.FeatureState.kNSSServer_FeatureState_Running ? "Pause.png" : "Play.png";
             m_PanelForm.imPlay.Source = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(System.AppDomain.CurrentDomain.BaseDirectory + "\\UI\\Default\\Playback\\" + image, System.UriKind.Absolute));
             // The press scene turns imPlay off until the state has changed.
             m_PanelForm.imPlay.IsEnabled = true;

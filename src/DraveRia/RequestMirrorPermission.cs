@@ -26,15 +26,15 @@ namespace DraveRia
         public void Show ()
         {
             GetIniFile iniFunctions = new GetIniFile(InitWindow.UiFolder + "\\Functions.ini");
-            string tmpStr1 = GuiService.GetDefaultGuiService().GetLanuageString(iniFunctions.GetStrValue("PairingWindow", "WARNING", "WARNING"), "PairingWindow", "Warning");
-            string tmpStr2 = " " + GuiService.GetDefaultGuiService().GetLanuageString(iniFunctions.GetStrValue("AdminControlPanel", "LABEL_STOP_MENU0", "ALLOW_MIRROR"), "AdminControlPanel", "Stop");
+            string title = GuiService.GetDefaultGuiService().GetLanuageString(iniFunctions.GetStrValue("PairingWindow", "WARNING", "WARNING"), "PairingWindow", "Warning");
+            string message = " " + GuiService.GetDefaultGuiService().GetLanuageString(iniFunctions.GetStrValue("AdminControlPanel", "LABEL_STOP_MENU0", "ALLOW_MIRROR"), "AdminControlPanel", "Stop");
             iniFunctions.Dispose();
             // The default result is No, which an OKCancel box never returns, so only an explicit
             // OK counts as approval; Cancel or closing the box falls through to refusal.
-            MessageBoxResult er = System.Windows.MessageBox.Show(
-                NSSServer.GetDefaultNSSServer().GetCurrentLoginRecord().m_Name + tmpStr2, tmpStr1, MessageBoxButton.OKCancel, MessageBoxImage.Question, MessageBoxResult.No);
+            MessageBoxResult result = System.Windows.MessageBox.Show(
+                NSSServer.GetDefaultNSSServer().GetCurrentLoginRecord().m_Name + message, title, MessageBoxButton.OKCancel, MessageBoxImage.Question, MessageBoxResult.No);
             Dictionary<string, object> argument = new Dictionary<string, object> ();
-            if (er == MessageBoxResult.OK) {
+            if (result == MessageBoxResult.OK) {
                 // ErrorCode 0 means the request was allowed and 1 means it was refused; the
                 // receiving side reads only this key.
                 argument["ErrorCode"] = 0;
