@@ -1,8 +1,3 @@
-using System;
-using System.IO;
-using System.Collections.Specialized;
-using Microsoft.Win32;
-
 namespace DraveRia
 {
     using System;
@@ -96,7 +91,7 @@ namespace DraveRia
         {
             if (File.Exists(GuiService.LanguageIniPath))
             {
-                string value = Convert.ToString(new GetIniFile(GuiService.LanguageIniPath).GetStrValue(Session, Key, string.Empty));
+                string value = new GetIniFile(GuiService.LanguageIniPath).GetStrValue(Session, Key, string.Empty);
                 if (value == string.Empty)
                 {
                     value = DefaultString;

@@ -61,9 +61,7 @@ namespace DraveRia
                     // "PC14120". Otherwise every instance shares JoinerID.
                     if (setting.m_bMultiInstance)
                     {
-                        int ProcessId = Process.GetCurrentProcess().Id;
-                        string ProcessIdStr = Convert.ToString(ProcessId);
-                        NSSServerRecord.m_Record.m_OwnerID = InitWindow.HostName + ProcessIdStr;
+                        NSSServerRecord.m_Record.m_OwnerID = InitWindow.HostName + Process.GetCurrentProcess().Id;
                     }
                     else
                     {

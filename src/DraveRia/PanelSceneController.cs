@@ -201,8 +201,7 @@ namespace DraveRia
         {
             System.Windows.Media.ImageSource image;
 
-            // The first value is overwritten on both branches below.
-            System.Uri tmpUri = new System.Uri(System.AppDomain.CurrentDomain.BaseDirectory + "\\UI\\Default\\Buttons\\DocShare.png", System.UriKind.Absolute);
+            System.Uri tmpUri;
             // Leaving the button restores the normal icon only when AppSetting allows
             // document-share control, and the _D image otherwise. Hover and press do not check
             // this setting.

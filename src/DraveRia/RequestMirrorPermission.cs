@@ -45,9 +45,8 @@ namespace DraveRia
                 if (m_Panel.m_Setting.MirrorMode == 1) {
                     ExtendedDisplayControllerManaged displayMgr = ExtendedDisplayControllerManaged.defaultExtendedDisplayController();
                     if (displayMgr != null) {
-                        string iNewDeviceName = "";
                         displayMgr.AttachExtendedDisplay();
-                        iNewDeviceName = displayMgr.AttachedDeviceName;
+                        string iNewDeviceName = displayMgr.AttachedDeviceName;
                         int iNewTargetId = displayMgr.AttachedTargetID;
                         m_Panel.m_ScreenMirror.CurrentMode = NSSScreenMirror.MirrorMode.kSM_ExtendedMode;
                         m_Panel.m_ScreenMirror.ExtendedDisplayName = iNewDeviceName;
