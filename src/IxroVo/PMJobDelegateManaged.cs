@@ -72,13 +72,8 @@ namespace IxroVo
         [HandleProcessCorruptedStateExceptions]
         protected unsafe void Dispose(bool disposing)
         {
-            // Both branches call Dealloc, so native resources are released whether or not disposal
+            // Dealloc runs on both paths, so native resources are released whether or not disposal
             // is explicit.
-            if (!disposing)
-            {
-                Dealloc();
-                return;
-            }
             Dealloc();
         }
 

@@ -153,11 +153,6 @@ namespace IxroVo
         {
             // Dealloc runs on both paths, so the delegate wrapper and the export are released
             // regardless of the disposing flag.
-            if (!disposing)
-            {
-                Dealloc();
-                return;
-            }
             Dealloc();
         }
 
